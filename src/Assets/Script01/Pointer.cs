@@ -1,0 +1,40 @@
+using UnityEngine;
+using UnityEngine.UI;
+public class Pointer : MonoBehaviour
+{
+    [SerializeField] private GameObject point;
+    [SerializeField] private GameObject pointer;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        RaycastHit ray;
+
+        if (Physics.Raycast(new Ray(Camera.main.transform.position, Camera.main.transform.forward), out ray,5))
+        {
+            if (ray.collider.gameObject.GetComponent<global::Object>() != null)
+            {
+                pointer.GetComponent<Image>().color = Color.yellow;
+                if (Input.GetMouseButtonDown(0))
+                {
+                    ray.collider.gameObject.GetComponent<global::Object>().isInteraction = true;
+                }
+            }
+            else
+            {
+                pointer.GetComponent<Image>().color = Color.white;
+            }
+        }
+        else
+        {
+            pointer.GetComponent<Image>().color = Color.white;
+        }
+        
+    }
+}
