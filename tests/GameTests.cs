@@ -68,6 +68,7 @@ public class GameTests
         Assert.Contains("yellow True", Game.Run("mouse -9 0"));
         Assert.EndsWith("door 180.00", Game.Run("click 20"));
         Assert.EndsWith("door 207.00", Game.Run("a 30"));
+        Assert.EndsWith("door 270.00", Game.Run("60"));
     }
 
     [Fact]

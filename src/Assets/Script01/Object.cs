@@ -21,7 +21,7 @@ public class Object : MonoBehaviour
             {
                 if (Pla.transform.position.z > transform.position.z)
                 {
-                    if (transform.rotation.y < 270)
+                    if (transform.eulerAngles.y < 270)
                     {
                         transform.Rotate(0, 90 * Time.deltaTime, 0);
                     }
