@@ -52,6 +52,7 @@ public static class Game
         {
             return;
         }
+        float arrival = name == "second" ? -105 : name == "Three" ? -230 : 0;
         Box("Ground", 0, -1, -210, 20, 2, 430);
         var player = new GameObject("Player");
         player.AddComponent<CharacterController>();
@@ -62,14 +63,14 @@ public static class Game
         Set(camera.AddComponent<Pointer>(), "pointer", new GameObject("Pointer").AddComponent<Image>().gameObject);
         var image = new GameObject("Image").AddComponent<Image>().gameObject;
         Set(image.AddComponent<Fade>(), "my", image);
-        Box("Door", 2, 1, -1.5f, 1, 2, 4).AddComponent<global::Object>().transform.eulerAngles = new Vector3(0, 180, 0);
+        Box("Door", 2, 1, arrival - 1.5f, 1, 2, 4).AddComponent<global::Object>().transform.eulerAngles = new Vector3(0, 180, 0);
         if (name == "First")
         {
             new GameObject("TelPos").AddComponent<Telpo>();
         }
         if (name == "Three")
         {
-            Box("Teleport", 0, 1, -233, 1, 2, 1).AddComponent<global::Object>();
+            Box("Teleport", 0, 1, arrival - 3, 1, 2, 1).AddComponent<global::Object>();
         }
     }
 
