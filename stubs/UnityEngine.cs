@@ -1,4 +1,4 @@
-// A plain stand-in for the Unity engine: what the scripts call and the example drives them with.
+// A plain stand-in for the Unity engine.
 using System;
 using System.Collections.Generic;
 using System.Linq;

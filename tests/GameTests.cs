@@ -39,7 +39,8 @@ public class GameTests
     {
         Game.Load("First");
         Assert.Contains("player (0.00, 5.99, 0.00)", Game.Run("1"));
-        Assert.Matches("0.07, 0.00.* cursor Locked visible False", Game.Run("60"));
+        Assert.Matches("\\(0.00, 0.00, 0.00.* cursor Locked visible False", Game.Run("60"));
+        Assert.Contains("player (0.00, -0.44, 6.00)", Game.Run("s 60"));
     }
 
     [Fact]
@@ -75,8 +76,8 @@ public class GameTests
     public void PassingOnLoadsSecondThenThree()
     {
         Game.Load("First");
-        Assert.StartsWith("second player (-0.00, 0.06, -105.60)", RunOut());
-        Assert.StartsWith("Three player (-0.00, 0.02, -230.00)", RunOut());
+        Assert.StartsWith("second player (-0.00, 0.00, -105.60)", RunOut());
+        Assert.StartsWith("Three player (-0.00, 0.00, -230.00)", RunOut());
     }
 
     [Fact]

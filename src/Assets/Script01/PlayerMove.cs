@@ -53,12 +53,11 @@ public class PlayerMove : MonoBehaviour
 
     void Gravity()
     {
-        if (CC.collisionFlags == CollisionFlags.CollidedBelow)
-        {
-            velocity = 0;
-            return;
-        }
         velocity += gravity * Time.deltaTime;
         CC.Move(Vector3.up * velocity * Time.deltaTime);
+        if ((CC.collisionFlags & CollisionFlags.CollidedBelow) != 0)
+        {
+            velocity = 0;
+        }
     }
 }
