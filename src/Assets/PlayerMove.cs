@@ -28,20 +28,20 @@ public class PlayerMove : MonoBehaviour
     void Move()
     {
         //速さ
-        float Spee = 5;
+        float speed = 5;
         if (Input.GetKey(KeyCode.LeftShift))
         {
-            Spee = 30;
+            speed = 30;
         }
         else
         {
-            Spee = 5;
+            speed = 5;
         }
         x = Input.GetAxisRaw("Horizontal");
         y = Input.GetAxisRaw("Vertical");
         Vector3 dir = new Vector3(x, 0, y).normalized;
         dir = Camera.main.transform.TransformDirection(dir);
-        CC.Move(dir * Spee * Time.deltaTime);
+        CC.Move(dir * speed * Time.deltaTime);
     }
 
     void Run()
