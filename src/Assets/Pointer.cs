@@ -14,16 +14,16 @@ public class Pointer : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        RaycastHit ray;
+        RaycastHit hit;
 
-        if (Physics.Raycast(new Ray(Camera.main.transform.position, Camera.main.transform.forward), out ray,5))
+        if (Physics.Raycast(new Ray(Camera.main.transform.position, Camera.main.transform.forward), out hit,5))
         {
-            if (ray.collider.gameObject.GetComponent<global::Object>() != null)
+            if (hit.collider.gameObject.GetComponent<global::Object>() != null)
             {
                 pointer.GetComponent<Image>().color = Color.yellow;
                 if (Input.GetMouseButtonDown(0))
                 {
-                    ray.collider.gameObject.GetComponent<global::Object>().isInteraction = true;
+                    hit.collider.gameObject.GetComponent<global::Object>().isInteraction = true;
                 }
             }
             else
